@@ -17,7 +17,7 @@ namespace WindowsProxyManager
                 Console.WriteLine("WindowsProxyManager.exe 1");
                 Console.WriteLine();
                 Console.WriteLine("2. set system proxy config");
-                Console.WriteLine("WindowsProxyManager.exe 2 enable [\"server\"] [\"override\"] [\"autoConfigURL\"]");             
+                Console.WriteLine("WindowsProxyManager.exe 2 enable [\"server\"] [\"override\"] [\"autoConfigURL\"]");
                 return;
             }
 
@@ -26,7 +26,7 @@ namespace WindowsProxyManager
             switch (command)
             {
                 case GET_SYSTEM_PROXY:
-                    WindowsRegistry.getProxyConfig();                   
+                    WindowsRegistry.getProxyConfig();
                     break;
 
                 case SET_SYSTEM_PROXY:
